@@ -72,6 +72,7 @@ public class MainMenu : MonoBehaviour
         
         // Resets time scale in case the player came back from a paused game at scale 0.
         Time.timeScale = 1;
+        StartCoroutine(adLoad());
     }
 
     // Update is called once per frame
