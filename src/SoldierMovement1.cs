@@ -242,9 +242,8 @@ public class SoldierMovement1 : MonoBehaviour {
 
 
         }
-        // Float distances are almost never exactly equal, so in practice this returns the soldier
-        // to patrol after each shooting frame.
-        if (targetDistance != attackRange)
+        // The soldier goes back to patrol once the player is out of range.
+        if (targetDistance > attackRange)
         {
 
             walk = true;

@@ -32,6 +32,7 @@ public class haliAi : MonoBehaviour
 	void Update ()
     {
         Patroling();
+        Shootng();
 	
 	}
     void Patroling()

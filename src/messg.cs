@@ -51,8 +51,7 @@ public class messg : MonoBehaviour {
         for (int g = 0; g < 10; g++)
         {
             zz = tt * tt * g;
-            // The int value is sent to ApplyDamage, which takes a float.
-            SendMessage("ApplyDamage",zz,SendMessageOptions.DontRequireReceiver);
+            SendMessage("ApplyDamage",(float)zz,SendMessageOptions.DontRequireReceiver);
 
         }
     }
