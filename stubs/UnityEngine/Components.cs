@@ -1,7 +1,6 @@
 // Stand-in for the Unity engine (not Unity itself): the components that the game's scripts use.
 // No rendering, physics, animation or sound: rays meet spheres, and agents walk straight lines.
 using System;
-using System.Linq;
 
 namespace UnityEngine
 {
@@ -28,7 +27,7 @@ namespace UnityEngine
             hitInfo = new RaycastHit();
             Vector3 dir = direction.normalized;
             float nearest = maxDistance;
-            foreach (SphereCollider sphere in Engine.Objects.Where(o => o.live).Select(o => o.GetComponent<SphereCollider>()).Where(c => c != null))
+            foreach (SphereCollider sphere in Engine.Live<SphereCollider>())
             {
                 Vector3 center = sphere.transform.position, toOrigin = origin - center;
                 float b = Vector3.Dot(toOrigin, dir), c = Vector3.Dot(toOrigin, toOrigin) - sphere.radius * sphere.radius;

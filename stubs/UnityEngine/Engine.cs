@@ -68,7 +68,8 @@ namespace UnityEngine
             routines.Clear();
         }
 
-        static List<T> Live<T>()
+        // The components of type T on active objects.
+        internal static List<T> Live<T>()
         {
             return Objects.Where(o => o.live).SelectMany(o => o.components.OfType<T>()).ToList();
         }
