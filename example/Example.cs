@@ -176,7 +176,7 @@ public static class Example
         shooting.LookAtPoint = player.transform;
         shooting.FireParticles = enemy.transform.GetComponentInChildren<ParticleEmitter>();
         shooting.FiremuzzleFlash = enemy.GetComponent<Renderer>();
-        shooting.FirePoint = Make("EnemyFirePoint", shooting.EyeHeightPosition(), enemy.transform).transform;
+        shooting.FirePoint = Make("EnemyFirePoint", new Vector3(-40, 1.5f, 0.5f), enemy.transform).transform;
 
         Heli("Heli", new Vector3(0, 30, 60), player);
         GameObject heli1 = Heli("Heli_1", new Vector3(20, 30, 60), player);
@@ -202,7 +202,7 @@ public static class Example
         return soldier;
     }
 
-    // Two waypoints of its own, one turned toward +x and one toward -z.
+    // Two waypoints of its own, one turned toward +x and one toward -z, 5 s on each.
     static GameObject Heli(string name, Vector3 position, GameObject player)
     {
         GameObject heli = Make(name, position);
@@ -210,6 +210,7 @@ public static class Example
         ai.WavePoints = new[] { Make("HeliPoint", position).transform, Make("HeliPoint", position).transform };
         ai.WavePoints[0].LookAt(position + new Vector3(1, 0, 0));
         ai.WavePoints[1].LookAt(position - Vector3.forward);
+        ai.patrolWaitTime = 5;
         ai.Player = player.transform;
         ai.position_to_fire = heli.transform;
         return heli;

@@ -92,9 +92,8 @@ public class EnemyShooting : MonoBehaviour
                 // This assignment replaces the position freeze set just above, so only rotation
                 // ends up frozen.
                 rigidbody.constraints = RigidbodyConstraints.FreezeRotationX | RigidbodyConstraints.FreezeRotationY | RigidbodyConstraints.FreezeRotationZ;
-                // Aim runs from the eye point toward the player, not from the muzzle, so low cover
-                // in front of FirePoint does not change the direction.
-                Vector3 Fordward = AI.Player.position - EyeHeightPosition();
+                // Aim runs from the muzzle, where the ray starts, toward the player.
+                Vector3 Fordward = AI.Player.position - FirePoint.position;
                 transform.LookAt(lookhieght + LookAtPoint.transform.position);
                 if (Physics.Raycast(FirePoint.position, Fordward, out enemyRecasthit, FireRaange))
                 {

@@ -140,6 +140,7 @@ public class MainMenu : MonoBehaviour
 
     public void NoButtonClick()
     {
+        sowQuit = false;
         quitDialog.SetActive(false);
         menuButtons.SetActive(true);
     }

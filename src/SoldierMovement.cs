@@ -111,9 +111,9 @@ public class SoldierMovement : MonoBehaviour {
     {
 
         
-        // A remaining distance of exactly 0 counts as arrival, and the wait at a waypoint is
-        // patrolWaitTime plus 20, about 25.2 seconds.
-        if (Nav.remainingDistance == 0)
+        // Arrival is within the stopping distance (and 0.010 more for leftovers), and the wait at a
+        // waypoint is patrolWaitTime plus 20, about 25.2 seconds.
+        if (Nav.remainingDistance <= Nav.stoppingDistance + 0.010f)
         {
 
 
@@ -164,8 +164,9 @@ public class SoldierMovement : MonoBehaviour {
         Anim.SetBool("run", true);
         walk = false;
 
-        // Switches to shooting only when the agent's stopping distance is 8 or less.
-        if (Nav.stoppingDistance <= 8)
+        // Runs toward the player and switches to shooting once within 8 of him.
+        Nav.destination = TransformTOPlayer.position;
+        if (targetDistance <= 8)
         {
 
             IsShooting = true;

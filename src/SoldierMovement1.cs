@@ -120,9 +120,7 @@ public class SoldierMovement1 : MonoBehaviour {
         {
 
 
-            // The extra 0.10 per frame means the 0.5 second wait passes in about 5 frames, however
-            // fast the game runs.
-            partolTime += Time.deltaTime + 0.10f;
+            partolTime += Time.deltaTime;
             Nav.Stop(true);
             Anim.SetBool("Walk", false);
 
@@ -192,8 +190,8 @@ public class SoldierMovement1 : MonoBehaviour {
             shotbetweenFires += Time.deltaTime;
             transform.LookAt(Lookat.position);
 
-            // Shots come every 3 seconds; a raycast hit on any collider inside fireRange does
-            // damage, whatever its tag.
+            // Shots come every 3 seconds; only a raycast hit on the player inside fireRange does
+            // damage.
             if (shotbetweenFires >= 3)
             {
                 Nav.speed = 0;
@@ -203,7 +201,7 @@ public class SoldierMovement1 : MonoBehaviour {
                 Vector3 Fordward = TransformTOPlayer.transform.position - transform.position;
 
                 againPatrolling = false;
-                if (Physics.Raycast(POSTOGo.position, Fordward, out HIt, fireRange))
+                if (Physics.Raycast(POSTOGo.position, Fordward, out HIt, fireRange) && HIt.collider.gameObject.tag == "Player")
                 {
                   
 

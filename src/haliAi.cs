@@ -41,7 +41,7 @@ public class haliAi : MonoBehaviour
             // This compares a waypoint with itself, so it is always true.
             if (WavePoints[Hali_WavePoint_index] == WavePoints[Hali_WavePoint_index])
             {
-                
+                partolTime += Time.deltaTime;
                 if (partolTime >= patrolWaitTime)
                 {
                     if (Hali_WavePoint_index == WavePoints.Length - 1)
@@ -57,9 +57,8 @@ public class haliAi : MonoBehaviour
                     }
                     partolTime = 0;
                 }
-                // Moves by the waypoint's forward vector every frame, with no deltaTime, so the
-                // speed depends on frame rate.
-                transform.Translate(WavePoints[Hali_WavePoint_index].forward);
+                // Moves one unit a second along the waypoint's forward vector.
+                transform.Translate(WavePoints[Hali_WavePoint_index].forward * Time.deltaTime);
 
             }
 

@@ -45,14 +45,17 @@ public class LevelTests : SceneTest
         Play("5");
         Assert.False(Active("Heli_1"));
         Play("destory_heli 1", "3");
-        Assert.Equal("(21.0, 30.0, 59.0)", At("Heli_1"));
+        Assert.Equal("(20.2, 30.0, 60.0)", At("Heli_1"));
     }
 
     [Fact]
     public void HelicopterFliesAlongItsWaypointsAndAimsAtThePlayer()
     {
+        // One unit a second, 5 s toward +x, then toward -z.
         Play("2");
-        Assert.Equal("(1.0, 30.0, 58.0)", At("Heli"));
+        Assert.Equal("(0.3, 30.0, 60.0)", At("Heli"));
+        Play("78");
+        Assert.Equal("(5.0, 30.0, 56.9)", At("Heli"));
         // Shootng's timer starts again each time its ray meets the player, every 2.5 s.
         Play("27");
         FieldInfo timer = typeof(haliAi).GetField("Time_Between_2_Fire", BindingFlags.Instance | BindingFlags.NonPublic);
@@ -63,11 +66,17 @@ public class LevelTests : SceneTest
     public void SoldierIgnoresThePlayerUntilFireHoldThenShootsUnlessBlocked()
     {
         Only("Soldier");
+        GameObject.Find("Soldier").GetComponent<NavMeshAgent>().stoppingDistance = 1;
         Play("350");
-        Assert.Equal("(0.0, 0.0, 10.0)", At("Soldier"));
+        Assert.Equal("(0.0, 0.0, 11.0)", At("Soldier"));
         Assert.Equal(100, HitPoints());
+        // Within its stopping distance of the waypoint, it waits and then walks on.
+        Play("245");
+        Assert.InRange(GameObject.Find("Soldier").transform.position.z, 11.5f, 19f);
 
-        Play("Fire_Hold true", "3");
+        // Within attackRange it runs at the player, and shoots once within 8 of him.
+        Play("Fire_Hold true", "30");
+        Assert.InRange(GameObject.Find("Soldier").transform.position.z, 7f, 8f);
         Assert.Equal(80, HitPoints());
         Play("31");
         Assert.Equal(60, HitPoints());
@@ -78,12 +87,16 @@ public class LevelTests : SceneTest
     }
 
     [Fact]
-    public void Soldier1PatrolsThenShootsEveryThreeSecondsWhileInRange()
+    public void Soldier1PatrolsThenShootsEveryThreeSecondsWhileInRangeUnlessBlocked()
     {
         Only("Soldier1");
         Play("70");
         Assert.Equal(80, HitPoints());
         Play("31");
+        Assert.Equal(60, HitPoints());
+
+        new GameObject("Wall").AddComponent<SphereCollider>().transform.position = new Vector3(10, 0, 0);
+        Play("40");
         Assert.Equal(60, HitPoints());
     }
 
