@@ -75,7 +75,6 @@ public class EnemyShooting : MonoBehaviour
     /// </summary>
     public void shoot()
     {
-        float dis = Vector3.Distance(transform.position, AI.Player.transform.position);
         if (AI.IsShooting)
         {
 

@@ -182,8 +182,6 @@ public class SoldierMovement : MonoBehaviour {
     void shoot()
     {
 
-        float targetDistance = Vector3.Distance(transform.position, TransformTOPlayer.transform.position);
-
         if (IsShooting)
         {
             shotbetweenFires += Time.deltaTime;

@@ -180,8 +180,6 @@ public class SoldierMovement1 : MonoBehaviour {
     void shoot()
     {
 
-        float targetDistance = Vector3.Distance(transform.position, TransformTOPlayer.transform.position);
-
         if (IsShooting)
         {
 
