@@ -45,7 +45,7 @@ public class EnemyPatroling : MonoBehaviour
                 {
                     // Advance and wrap to the first waypoint; with 3 waypoints the index runs 0,
                     // 1, 2, 0. The 5 second timer then holds the soldier idle before walking on.
-                    indexNo = (indexNo += 1) % wavepoints.Length;
+                    indexNo = (indexNo + 1) % wavepoints.Length;
                     timer = Time.time + 5f;
 
                 }
