@@ -41,9 +41,9 @@ public class SoldierMovement : MonoBehaviour {
     public Transform TransformTOPlayer;
 
     public Transform POSTOGo;
-    private RaycastHit HIt;
+    private RaycastHit hit;
 
-    private FPSPlayer FPSpLAYER;
+    private FPSPlayer fpsPlayer;
     public Transform lookat;
     public ParticleEmitter hitParticles;
     public Renderer muzzleFlash;
@@ -55,7 +55,7 @@ public class SoldierMovement : MonoBehaviour {
         Nav = GetComponent<NavMeshAgent>();
         Anim = GetComponent<Animator>();
         TransformTOPlayer = GameObject.FindGameObjectWithTag("Player").transform;
-        FPSpLAYER = TransformTOPlayer.GetComponent<FPSPlayer>();
+        fpsPlayer = TransformTOPlayer.GetComponent<FPSPlayer>();
         hitParticles = GetComponentInChildren<ParticleEmitter>();
         walk = true;
 
@@ -197,16 +197,16 @@ public class SoldierMovement : MonoBehaviour {
 
                 transform.LookAt(lookat);
 
-                if (Physics.Raycast(POSTOGo.position, Fordward, out HIt, fireRange))
+                if (Physics.Raycast(POSTOGo.position, Fordward, out hit, fireRange))
                 {
                     Anim.SetBool("shot", true);
-                    Debug.DrawLine(POSTOGo.position, HIt.point, Color.red);
+                    Debug.DrawLine(POSTOGo.position, hit.point, Color.red);
 
-                    if (HIt.collider.gameObject.tag == "Player")
+                    if (hit.collider.gameObject.tag == "Player")
                     {
   
 
-                        FPSpLAYER.ApplyDamage(damge);
+                        fpsPlayer.ApplyDamage(damge);
 
                         // The fire timer resets only on a hit on the player, so after a miss the
                         // soldier tries again the next frame.
@@ -215,8 +215,8 @@ public class SoldierMovement : MonoBehaviour {
 
                         audio.pitch = Random.Range(1, 1);
                         audio.PlayOneShot(audio.clip, 0.99f);
-                        hitParticles.transform.position = HIt.point;
-                        hitParticles.transform.rotation = Quaternion.FromToRotation(Vector3.up, HIt.normal);
+                        hitParticles.transform.position = hit.point;
+                        hitParticles.transform.rotation = Quaternion.FromToRotation(Vector3.up, hit.normal);
                         
                         hitParticles.Emit();
                         muzzleFlash.enabled = true;

@@ -46,9 +46,9 @@ public class SoldierMovement1 : MonoBehaviour {
     public Transform TransformTOPlayer;
 
     public Transform POSTOGo;
-    private RaycastHit HIt;
+    private RaycastHit hit;
 
-    private FPSPlayer FPSpLAYER;
+    private FPSPlayer fpsPlayer;
     private Transform Lookat;
     public ParticleEmitter hitParticles;
     public Renderer muzzleFlash;
@@ -60,7 +60,7 @@ public class SoldierMovement1 : MonoBehaviour {
         Anim = GetComponent<Animator>();
         TransformTOPlayer = GameObject.FindGameObjectWithTag("Player").transform;
         Lookat = GameObject.FindGameObjectWithTag("LookAt").transform;
-        FPSpLAYER = TransformTOPlayer.GetComponent<FPSPlayer>();
+        fpsPlayer = TransformTOPlayer.GetComponent<FPSPlayer>();
         hitParticles = GetComponentInChildren<ParticleEmitter>();
         walk = true;
         POSTOGo = this.transform;
@@ -199,12 +199,12 @@ public class SoldierMovement1 : MonoBehaviour {
                 Vector3 Fordward = TransformTOPlayer.transform.position - transform.position;
 
                 againPatrolling = false;
-                if (Physics.Raycast(POSTOGo.position, Fordward, out HIt, fireRange) && HIt.collider.gameObject.tag == "Player")
+                if (Physics.Raycast(POSTOGo.position, Fordward, out hit, fireRange) && hit.collider.gameObject.tag == "Player")
                 {
                   
 
 
-                    FPSpLAYER.ApplyDamage(damge);
+                    fpsPlayer.ApplyDamage(damge);
                     Anim.SetBool("shot", true);
                shotbetweenFires = 0;
                     audio.clip = ShotSound;
@@ -213,8 +213,8 @@ public class SoldierMovement1 : MonoBehaviour {
                     // Dividing by the source volume keeps the heard loudness near 0.9 whatever
                     // volume the AudioSource is set to.
                     audio.PlayOneShot(audio.clip, 0.9f / audio.volume);
-                    hitParticles.transform.position = HIt.point;
-                    hitParticles.transform.rotation = Quaternion.FromToRotation(Vector3.up, HIt.normal);
+                    hitParticles.transform.position = hit.point;
+                    hitParticles.transform.rotation = Quaternion.FromToRotation(Vector3.up, hit.normal);
 
                     hitParticles.Emit();
                     muzzleFlash.enabled = true;
