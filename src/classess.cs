@@ -3,11 +3,11 @@
 /// </summary>
 public class classess
 {
-    int lenght, wide, high;
+    int length, wide, high;
 
     public void Lenght(int value)
     {
-        lenght = value;
+        length = value;
     }
 
     public void width(int value)
@@ -22,6 +22,6 @@ public class classess
 
     public int Addition()
     {
-        return lenght + wide + high;
+        return length + wide + high;
     }
 }

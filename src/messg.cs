@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class messg : MonoBehaviour {
 
-    int a;
+    int total;
     public int d;
     public int b;
     public int c;
@@ -19,8 +19,8 @@ public class messg : MonoBehaviour {
         clas.Lenght(d);
         clas.width(b); 
         clas.hieght(c); 
-        a= clas.Addition();
-        print(a);
+        total= clas.Addition();
+        print(total);
         }
 	
 	// Update is called once per frame
@@ -30,14 +30,14 @@ public class messg : MonoBehaviour {
     void ApplyDamage(float damage)
     {
 
-        int ye=1;
+        int count=1;
 
-        for (int KK = 0; KK < 10; KK++)
+        for (int i = 0; i < 10; i++)
         {
-            ye++;
+            count++;
         }
 
-        print(damage+"   "+ ye);
+        print(damage+"   "+ count);
         print("tester");
     }
     void Taueef()
@@ -46,12 +46,12 @@ public class messg : MonoBehaviour {
     }
     void Example()
     {
-        int zz;
+        int damage;
 
         for (int g = 0; g < 10; g++)
         {
-            zz = tt * tt * g;
-            SendMessage("ApplyDamage",(float)zz,SendMessageOptions.DontRequireReceiver);
+            damage = tt * tt * g;
+            SendMessage("ApplyDamage",(float)damage,SendMessageOptions.DontRequireReceiver);
 
         }
     }
